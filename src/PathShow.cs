@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class PathShow : MonoBehaviour {
+
+    public Transform[] AllPaths;
+    public Color Cgizmoz;
+
+    void OnDrawGizmos()
+    {
+        // Rebuilt on every gizmo draw, so edits to child order show at once. Index 0 is this
+        // transform itself.
+        AllPaths = transform.GetComponentsInChildren<Transform>();
+
+        for (int i = 0; i < AllPaths.Length; i++)
+        {
+            if (i > 1  && transform != AllPaths[i])
+            {
+                int pp = i - 1;
+                Gizmos.DrawLine(AllPaths[pp].position, AllPaths[i].position);
+            }
+        }
+
+    }
+
+}

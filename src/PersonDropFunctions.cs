@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class PersonDropFunctions : MonoBehaviour {
+
+	private GameObject bus;
+	private PersonDropDoorOpen myDoor2;
+
+	public GameObject personCamera;
+	void Start()
+	{
+		myDoor2=GameObject.FindGameObjectWithTag("ForDrop").GetComponent<PersonDropDoorOpen>();
+	}
+
+	/// <summary>
+	/// Must be set before OpenDoor or CloseDoor. The bus needs an Animator with a bool "Door Open".
+	/// </summary>
+	public void SetMyBus(GameObject myBus)
+	{
+		bus=myBus;
+	}
+
+	public void OpenDoor()
+	{
+		bus.GetComponent<Animator>().SetBool("Door Open", true);
+		PassengersOut.canPersonWalk=true;
+		myDoor2.HideOpenButton();
+	}
+
+	public void CloseDoor()
+	{
+		bus.GetComponent<Animator>().SetBool("Door Open", false);
+        // The 2-second delay lets the close animation play before success is shown.
+        Invoke("Method", 2f);
+
+    }
+    private void Method()
+    {
+        GameObject.FindGameObjectWithTag("UICanvas").GetComponent<UIScript>().Dia_Success();
+    }
+
+}
