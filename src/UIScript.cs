@@ -98,8 +98,8 @@ public class UIScript : MonoBehaviour
     {
         loading.SetActive(true);
         Time.timeScale = 1;
-        // Build index 3 is used by restart, levels and next alike.
-        SceneManager.LoadScene(3);
+        // Reloads the level being played.
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
     }
     public void Btn_Resume()
     {
@@ -140,6 +140,15 @@ public class UIScript : MonoBehaviour
     }
     public void ChangeControlls()
     {
+        controlCheck = !controlCheck;
+        if (controlCheck)
+        {
+            arrowButton.sprite = left;
+        }
+        else
+        {
+            arrowButton.sprite = right;
+        }
     }
 
     public void OnTouch()
