@@ -73,7 +73,7 @@ public class JobTests
     [Fact]
     public void LevelUiHoldsTimePausesAndCountsSuccessOnce()
     {
-        Game.Start(4);
+        Game.Start(4, ("TotalScore", 100));
         Assert.True(Game.Shown("Objective"));
         Assert.Equal(0, Time.timeScale);
         Game.Play("tap Ok", "tap Pause");
@@ -87,7 +87,7 @@ public class JobTests
         ui.Dia_Failed();
         Assert.True(Game.Shown("SuccessDialog"));
         Assert.False(Game.Shown("FailedDialog"));
-        Assert.Equal(500, Game.Pref("TotalScore"));
+        Assert.Equal(600, Game.Pref("TotalScore"));
         Assert.Equal(1, Game.Pref("LockLevels"));
         Game.Play("tap Next");
         Assert.Equal("LevelSelection", Game.Scene);
