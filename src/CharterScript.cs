@@ -12,7 +12,7 @@ public class CharterScript : MonoBehaviour {
     public bool canTyreRotate;
     private int point;
 
-	void Update () {
+    void Update () {
         Transform waypoint = path.transform.GetChild(point);
         transform.LookAt(waypoint.position);
         transform.position = Vector3.MoveTowards(transform.position, waypoint.position, speed * Time.deltaTime);
@@ -23,5 +23,5 @@ public class CharterScript : MonoBehaviour {
             // After the last waypoint it goes round again.
             point = (point + 1) % path.transform.childCount;
         }
-	}
+    }
 }
