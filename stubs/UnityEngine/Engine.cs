@@ -43,8 +43,12 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             foreach (MonoBehaviour b in Live().Where(b => !b.started))
             {
-                b.started = true;
-                Call(b, "Start");
+                // A Start before may have switched this one off.
+                if (Running(b))
+                {
+                    b.started = true;
+                    Call(b, "Start");
+                }
             }
             List<MonoBehaviour> live = Live().Where(b => b.started).ToList();
             if (Time.timeScale > 0)
@@ -81,17 +85,16 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<MonoBehaviour> Live() => objects.Where(g => !g.destroyed && g.activeInHierarchy)
-            .SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.awoken && b.enabled).ToList();
+        static IEnumerable<MonoBehaviour> Live() =>
+            objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.awoken && Running(b)).ToList();
+
+        static bool Running(MonoBehaviour b) => b.enabled && !b.destroyed && b.gameObject.activeInHierarchy;
 
         static void Send(IEnumerable<MonoBehaviour> behaviours, string method)
         {
-            foreach (MonoBehaviour b in behaviours)
+            foreach (MonoBehaviour b in behaviours.Where(Running))
             {
-                if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy)
-                {
-                    Call(b, method);
-                }
+                Call(b, method);
             }
         }
 
