@@ -90,6 +90,7 @@ public class AdmobAds : MonoBehaviour
         else
         {
             print("Interstitial is not ready yet.");
+            interstitial.Destroy();
         }
         // Creates and loads a fresh interstitial on every call, whether or not one was shown.
         RequestInterstitial();
@@ -151,6 +152,7 @@ public class AdmobAds : MonoBehaviour
     public void HandleInterstitialClosed(object sender, EventArgs args)
     {
         print("HandleInterstitialClosed event received");
+        ((InterstitialAd)sender).Destroy();
     }
 
     public void HandleInterstitialLeftApplication(object sender, EventArgs args)

@@ -9,6 +9,7 @@ public class PersonDropFunctions : MonoBehaviour {
 	void Start()
 	{
 		myDoor2=GameObject.FindGameObjectWithTag("ForDrop").GetComponent<PersonDropDoorOpen>();
+		PassengersOut.canPersonWalk=false;
 	}
 
 	/// <summary>

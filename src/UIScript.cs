@@ -32,7 +32,7 @@ public class UIScript : MonoBehaviour
         Time.timeScale = 0;
         isGamePuased = false;
         isGameOver = false;
-        isGameStart = true;
+        isGameStart = false;
 
 
         objective.SetActive(true);

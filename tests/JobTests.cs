@@ -64,7 +64,9 @@ public class JobTests
         string menu = Game.Start(1);
         Assert.Contains("HandleAdLoaded event received.", menu);
         Assert.Contains("HandleInterstitialLoaded event received.", menu);
-        Assert.Contains("[ad] AdMob InterstitialAd", Game.Play("tap Levels"));
+        string levels = Game.Play("tap Levels");
+        Assert.Contains("[ad] AdMob InterstitialAd", levels);
+        Assert.Contains("[released] AdMob InterstitialAd", levels);
         Assert.Contains("[ad] Unity Ads", Game.Play("tap Back"));
         Assert.Contains("[ad] Chartboost", Game.Play("tap Play"));
         Assert.Contains("[ad] AdMob InterstitialAd", Game.Play("tap Back"));
@@ -171,6 +173,11 @@ public class JobTests
         Assert.True(Game.Shown("Passenger3(Clone)"));
         Assert.True(Game.Shown("SuccessDialog"));
         Assert.Equal(1, Game.Pref("LockLevels"));
+        // The next level's passengers wait for its own door.
+        Game.Play("tap Next", "tap Level1", "tap Ok");
+        Game.Find("DropZone").SetActive(true);
+        Game.Play("drive DropPoint", "wait 10");
+        Assert.False(Game.Shown("SuccessDialog"));
     }
 
     [Fact]

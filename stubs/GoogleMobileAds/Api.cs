@@ -1,5 +1,5 @@
 // Stand-in for the AdMob plug-in's API (GoogleMobileAds.Api): banners and interstitials that load at
-// once with no network, fail where the ad unit id is empty, and write a line when shown.
+// once with no network, fail where the ad unit id is empty, and write a line when shown or destroyed.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -90,6 +90,13 @@ namespace GoogleMobileAds.Api
                     OnAdClosed?.Invoke(this, EventArgs.Empty);
                 }
             }
+        }
+
+        /// <summary>Releases the ad; it shows no more.</summary>
+        public void Destroy()
+        {
+            loaded = false;
+            Console.WriteLine($"[released] AdMob {GetType().Name} {adUnitId}");
         }
     }
 
