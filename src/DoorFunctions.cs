@@ -6,12 +6,12 @@ using UnityEngine;
 public class DoorFunctions : MonoBehaviour {
 
     GameObject bus;
-    DoorOpen myDoor2;
+    DoorOpen myDoor;
     public GameObject personCamera;
     // Use this for initialization
     void Start ()
     {
-       myDoor2 = GameObject.FindGameObjectWithTag("ForPick").GetComponent<DoorOpen>();
+       myDoor = GameObject.FindGameObjectWithTag("ForPick").GetComponent<DoorOpen>();
 	}
     public void SetMyBus(GameObject myBus)
     {
@@ -22,7 +22,7 @@ public class DoorFunctions : MonoBehaviour {
         bus.GetComponent<Animator>().SetBool("Door Open",true);
         // Static flag, so every enabled passenger in the scene starts walking.
         Passengers.canPersonWalk = true;
-        myDoor2.HideOpenButton();
+        myDoor.HideOpenButton();
     }
     public void CloseDoor()
     {
@@ -32,6 +32,6 @@ public class DoorFunctions : MonoBehaviour {
         GameObject.FindGameObjectWithTag("CarCanvas").GetComponent<Canvas>().enabled = true;
         GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().enabled = true;
         personCamera.SetActive(false);
-        myDoor2.HideCloseButton();
+        myDoor.HideCloseButton();
     }
 }

@@ -42,16 +42,16 @@ public class LevelSelection : MonoBehaviour
     {
         AdsMethod();
     }
-    public void LoadLevel(int albhet)
+    public void LoadLevel(int level)
     {
-        Debug.Log(albhet);
+        Debug.Log(level);
         Debug.Log(PlayerPrefs.GetInt("Vehicle"));
         // Levels 7 and 12 need Vehicle 2, and every other level forbids it.
-        if (albhet == 7 || albhet == 12)
+        if (level == 7 || level == 12)
         {
             if (PlayerPrefs.GetInt("Vehicle") == 2)
             {
-                SceneManager.LoadScene(albhet);
+                SceneManager.LoadScene(level);
                 loading.SetActive(true);
             }
             else
@@ -63,7 +63,7 @@ public class LevelSelection : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("Vehicle") != 2)
         {
-            SceneManager.LoadScene(albhet);
+            SceneManager.LoadScene(level);
             loading.SetActive(true);
         }
         else

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Passengers : MonoBehaviour {
 
-    DoorOpen myDoor3;
+    DoorOpen myDoor;
     public Transform target;
     public float personMoveSpeed;
     public static  bool canPersonWalk;
@@ -16,7 +16,7 @@ public class Passengers : MonoBehaviour {
     {
         // Every passenger resets the shared flag on start, so walking waits for OpenDoor.
         canPersonWalk = false;
-        myDoor3 = GameObject.FindGameObjectWithTag("ForPick").GetComponent<DoorOpen>();
+        myDoor = GameObject.FindGameObjectWithTag("ForPick").GetComponent<DoorOpen>();
     }
     // Update is called once per frame
     void Update()
@@ -38,7 +38,7 @@ public class Passengers : MonoBehaviour {
                 // frame end.
                 if (isLastPassenger)
                 {
-                    myDoor3.ShowCloseButton();
+                    myDoor.ShowCloseButton();
                 }
             }
         }

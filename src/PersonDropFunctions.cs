@@ -3,12 +3,12 @@ using UnityEngine;
 public class PersonDropFunctions : MonoBehaviour {
 
 	private GameObject bus;
-	private PersonDropDoorOpen myDoor2;
+	private PersonDropDoorOpen myDoor;
 
 	public GameObject personCamera;
 	void Start()
 	{
-		myDoor2=GameObject.FindGameObjectWithTag("ForDrop").GetComponent<PersonDropDoorOpen>();
+		myDoor=GameObject.FindGameObjectWithTag("ForDrop").GetComponent<PersonDropDoorOpen>();
 		PassengersOut.canPersonWalk=false;
 	}
 
@@ -24,7 +24,7 @@ public class PersonDropFunctions : MonoBehaviour {
 	{
 		bus.GetComponent<Animator>().SetBool("Door Open", true);
 		PassengersOut.canPersonWalk=true;
-		myDoor2.HideOpenButton();
+		myDoor.HideOpenButton();
 	}
 
 	public void CloseDoor()
