@@ -14,7 +14,7 @@ public class DropScript : MonoBehaviour {
     public Slider parkSlider;
 	public int decreasingSpeed;
 	public Transform parkTransform;
-	public int winTime=04;
+	public int winTime=4;
 
 	private PersonDropDoorOpen myDoor;
 	private bool check;
@@ -51,7 +51,6 @@ public class DropScript : MonoBehaviour {
             GameObject.FindGameObjectWithTag("CarCanvas").GetComponent<Canvas>().enabled=false;
 
 			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().enabled=false;
-            GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().enabled = false;
 
             personCamera.SetActive(true);
             myDoor.ShowOpenButton();
