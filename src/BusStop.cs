@@ -53,8 +53,8 @@ public class BusStop : MonoBehaviour {
                 gameObject.GetComponent<BoxCollider>().enabled = false;
                
                 // Snaps the bus onto the marked parking spot so the door and passengers line up.
-                other.transform.root.gameObject.transform.position = busPosition.transform.position;
-                other.transform.root.gameObject.transform.localRotation = busPosition.transform.localRotation;
+                other.transform.root.position = busPosition.transform.position;
+                other.transform.root.localRotation = busPosition.transform.localRotation;
                 GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().enabled = false;
                 personCamera.SetActive(true);
                 for (int i = 0; i< passengers.Length; i++)

@@ -16,8 +16,7 @@ public class DoorOpen : MonoBehaviour {
     public Text myTextForDoorClose;
 	// Use this for initialization
 	void Start () {
-        Scene scene = SceneManager.GetActiveScene();
-        sceneName = scene.name;
+        sceneName = SceneManager.GetActiveScene().name;
     }
 	
     public void ShowOpenButton()

@@ -34,8 +34,8 @@ public class LevelSelection : MonoBehaviour
         for (int i = 0; i <= unlockLevels; i++)
         {
             // Child index 1 is taken as the button's lock icon.
-            Buttons[i].gameObject.transform.GetChild(1).GetComponent<Image>().sprite= Empty;
-            Buttons[i].gameObject.GetComponent<Button>().interactable = true;
+            Buttons[i].transform.GetChild(1).GetComponent<Image>().sprite= Empty;
+            Buttons[i].GetComponent<Button>().interactable = true;
         }
     }
     void Start()

@@ -23,9 +23,9 @@ public class Passengers : MonoBehaviour {
     {
         if (canPersonWalk == true)
         {
-            transform.LookAt(target.transform.position);
+            transform.LookAt(target.position);
             GetComponent<Animation>().Play("walk");
-            transform.transform.position = Vector3.MoveTowards(transform.position, target.position, personMoveSpeed * Time.deltaTime);
+            transform.position = Vector3.MoveTowards(transform.position, target.position, personMoveSpeed * Time.deltaTime);
             // The threshold is re-rolled every frame between 0.4 and 1.
             if (Vector3.Distance(transform.position, target.position) < Random.Range(0.4f, 1))
             {

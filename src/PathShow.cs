@@ -15,8 +15,7 @@ public class PathShow : MonoBehaviour {
         {
             if (i > 1  && transform != AllPaths[i])
             {
-                int pp = i - 1;
-                Gizmos.DrawLine(AllPaths[pp].position, AllPaths[i].position);
+                Gizmos.DrawLine(AllPaths[i - 1].position, AllPaths[i].position);
             }
         }
 

@@ -10,8 +10,7 @@ public class PersonDropDoorOpen : MonoBehaviour {
 	private string sceneName;
 	void Start()
 	{
-		Scene scene=SceneManager.GetActiveScene();
-		sceneName=scene.name;
+		sceneName=SceneManager.GetActiveScene().name;
 	}
 
 	public void ShowOpenButton()

@@ -77,7 +77,7 @@ public class VehicleSelection : MonoBehaviour {
                 playButton.SetActive(false);
             }
             // Vehicle 0 shows "Free" whether or not its flag is set.
-            price.transform.gameObject.SetActive(true);
+            price.gameObject.SetActive(true);
             price.text = "Free";
         }
         else if (vehicleCounter == 1)
@@ -86,13 +86,13 @@ public class VehicleSelection : MonoBehaviour {
             {
                 unLockBtn.SetActive(false);
                 playButton.SetActive(true);
-                price.transform.gameObject.SetActive(false);
+                price.gameObject.SetActive(false);
             }
             else
             {
                 unLockBtn.SetActive(true);
                 playButton.SetActive(false);
-                price.transform.gameObject.SetActive(true);
+                price.gameObject.SetActive(true);
             }
            
             price.text = "$   1000";
@@ -104,13 +104,13 @@ public class VehicleSelection : MonoBehaviour {
             {
                 unLockBtn.SetActive(false);
                 playButton.SetActive(true);
-                price.transform.gameObject.SetActive(false);
+                price.gameObject.SetActive(false);
             }
             else
             {
                 unLockBtn.SetActive(true);
                 playButton.SetActive(false);
-                price.transform.gameObject.SetActive(true);
+                price.gameObject.SetActive(true);
             }
             price.text = "$   1500";
         }
@@ -120,11 +120,11 @@ public class VehicleSelection : MonoBehaviour {
             {
                 unLockBtn.SetActive(false);
                 playButton.SetActive(true);
-                price.transform.gameObject.SetActive(false);
+                price.gameObject.SetActive(false);
             }
             else
             {
-                price.transform.gameObject.SetActive(true);
+                price.gameObject.SetActive(true);
                 unLockBtn.SetActive(true);
                 playButton.SetActive(false);
             }
@@ -139,13 +139,13 @@ public class VehicleSelection : MonoBehaviour {
             {
                 unLockBtn.SetActive(false);
                 playButton.SetActive(true);
-                price.transform.gameObject.SetActive(false);
+                price.gameObject.SetActive(false);
             }
             else
             {
                 unLockBtn.SetActive(true);
                 playButton.SetActive(false);
-                price.transform.gameObject.SetActive(true);
+                price.gameObject.SetActive(true);
             }
          
           
